@@ -1,5 +1,6 @@
 namespace TaltaRio
 {
+    using System.Threading;
     using Crestron.SimplSharp;
 
     /// <summary>

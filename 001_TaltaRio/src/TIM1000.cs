@@ -1,5 +1,6 @@
 using System;
 using Crestron.SimplSharp;
+using CCI_Library;
 
 namespace TaltaRio
 {

@@ -3,7 +3,6 @@ using CCI_Library;
 using Crestron.SimplSharp;
 using System;
 using System.Text.RegularExpressions;
-using Crestron.SimplSharp.CrestronIO;
 
 namespace TaltaRio
 {
