@@ -52,6 +52,58 @@ namespace Crestron.SimplSharp
         }
     }
 
+    /// <summary>
+    /// An event that lets one waiting thread through each time it is set.
+    /// </summary>
+    public class CEvent
+    {
+        private AutoResetEvent handle = new AutoResetEvent(false);
+
+        public void Close()
+        {
+            this.handle.Dispose();
+        }
+
+        public bool Reset()
+        {
+            return this.handle.Reset();
+        }
+
+        public bool Set()
+        {
+            return this.handle.Set();
+        }
+
+        public bool Wait(int timeOutInMs)
+        {
+            return this.handle.WaitOne(timeOutInMs);
+        }
+    }
+
+    /// <summary>
+    /// A mutual exclusion that any thread may release.
+    /// </summary>
+    public class CMutex
+    {
+        private SemaphoreSlim semaphore = new SemaphoreSlim(1, 1);
+
+        public void Close()
+        {
+            this.semaphore.Dispose();
+        }
+
+        public void ReleaseMutex()
+        {
+            this.semaphore.Release();
+        }
+
+        public bool WaitForMutex()
+        {
+            this.semaphore.Wait();
+            return true;
+        }
+    }
+
     public static class CrestronConsole
     {
         public static void PrintLine(string message)
