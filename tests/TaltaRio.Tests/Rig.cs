@@ -24,6 +24,10 @@ namespace TaltaRio.Tests
         public readonly ModuleHost Host;
         public readonly ConcurrentQueue<string> Trace = new ConcurrentQueue<string>();
         public readonly ConcurrentQueue<string> Received = new ConcurrentQueue<string>();
+        /// <summary>
+        /// Every output change the host reported, in order.
+        /// </summary>
+        public readonly ConcurrentQueue<string> Changes = new ConcurrentQueue<string>();
         private readonly ConcurrentDictionary<string, string> outputs = new ConcurrentDictionary<string, string>();
 
         /// <summary>
@@ -46,6 +50,7 @@ namespace TaltaRio.Tests
             this.Host.TraceWritten += this.Trace.Enqueue;
             this.Host.OutputChanged += line =>
             {
+                this.Changes.Enqueue(line);
                 string[] pair = line.Split(" = ", 2);
                 this.outputs[pair[0]] = pair[1];
                 if (line == "IS_INITIALIZED = 1" && this.StartOutputs == null)
@@ -75,6 +80,15 @@ namespace TaltaRio.Tests
             state.Tracking = false;
             state.NoiseSup = true;
             state.Eq[2] = -4;
+        }
+
+        /// <summary>
+        /// Pushes a digital input and releases it.
+        /// </summary>
+        public void Press(string name, int k = 0)
+        {
+            this.Host.Push(name, k);
+            this.Host.Release(name, k);
         }
 
         public string Get(string name)
