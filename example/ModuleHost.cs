@@ -91,11 +91,7 @@ namespace Example
 
         private static string Value(object output)
         {
-            if (output is DigitalOutput)
-                return ((DigitalOutput)output).Value.ToString();
-            if (output is AnalogOutput)
-                return ((AnalogOutput)output).Value.ToString();
-            return output.ToString();
+            return output is UShortOutput ? ((UShortOutput)output).Value.ToString() : output.ToString();
         }
 
         private void Raise(Action<string> handler, string line)

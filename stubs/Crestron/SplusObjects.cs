@@ -170,7 +170,7 @@ namespace Crestron.Logos.SplusObjects
         public List<InputChangeHandlerWrapper> OnDigitalPush = new List<InputChangeHandlerWrapper>();
         public List<InputChangeHandlerWrapper> OnDigitalRelease = new List<InputChangeHandlerWrapper>();
 
-        public ushort Value { get; private set; }
+        private bool high;
 
         public DigitalInput(uint number, SplusObject owner) : base(number, number, owner) { }
 
@@ -181,10 +181,9 @@ namespace Crestron.Logos.SplusObjects
         /// </summary>
         public void SetValue(bool high)
         {
-            ushort value = (ushort)(high ? 1 : 0);
-            if (value == this.Value)
+            if (high == this.high)
                 return;
-            this.Value = value;
+            this.high = high;
             InputChangeHandlerWrapper.Run(high ? this.OnDigitalPush : this.OnDigitalRelease, this);
         }
     }
@@ -237,11 +236,14 @@ namespace Crestron.Logos.SplusObjects
         }
     }
 
-    public class DigitalOutput : Signal
+    /// <summary>
+    /// An output that keeps a 16-bit value and tells the host when it changes.
+    /// </summary>
+    public abstract class UShortOutput : Signal
     {
         private ushort value;
 
-        public DigitalOutput(uint number, SplusObject owner) : base(number, number, owner) { }
+        protected UShortOutput(uint number, SplusObject owner) : base(number, number, owner) { }
 
         public ushort Value
         {
@@ -256,23 +258,14 @@ namespace Crestron.Logos.SplusObjects
         }
     }
 
-    public class AnalogOutput : Signal
+    public class DigitalOutput : UShortOutput
     {
-        private ushort value;
+        public DigitalOutput(uint number, SplusObject owner) : base(number, owner) { }
+    }
 
-        public AnalogOutput(uint number, SplusObject owner) : base(number, number, owner) { }
-
-        public ushort Value
-        {
-            get { return this.value; }
-            set
-            {
-                if (this.value == value)
-                    return;
-                this.value = value;
-                this.owner.RaiseOutputChanged(this);
-            }
-        }
+    public class AnalogOutput : UShortOutput
+    {
+        public AnalogOutput(uint number, SplusObject owner) : base(number, owner) { }
     }
 
     public class StringOutput : Signal
@@ -380,16 +373,6 @@ namespace Crestron.Logos.SplusObjects
         public override string ToString()
         {
             return this.value;
-        }
-
-        public override bool Equals(object obj)
-        {
-            return obj != null && this.value == obj.ToString();
-        }
-
-        public override int GetHashCode()
-        {
-            return this.value.GetHashCode();
         }
 
         public static bool operator ==(CrestronString a, StringParameter b)

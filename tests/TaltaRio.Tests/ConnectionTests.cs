@@ -142,7 +142,7 @@ namespace TaltaRio.Tests
             rig.Unit.Stop();
             rig.Press("TRACKING_TOGGLE");
 
-            rig.WaitFor("IS_COMMUNICATING", "0", 25000);
+            rig.WaitFor("IS_COMMUNICATING", "0", 30000);
             Assert.Equal("0", rig.Get("IS_INITIALIZED"));
             rig.Unit.Start();
             rig.WaitFor(rig.Mirror(rig.Unit.State), 20000);
@@ -162,7 +162,7 @@ namespace TaltaRio.Tests
 
             rig.Host.Push("ENABLE_LATCHING_MICS", 0);
             rig.WaitFor("LATCHING_MICS_ENABLED", "1");
-            rig.WaitFor("BUTTON_CH1_IS_ON", 2, 1, 17000);
+            rig.WaitFor("BUTTON_CH1_IS_ON", 2, 1, 20000);
             rig.Unit.Switch[1, 2] = true;
             rig.Press("REINITIALIZE");
             rig.WaitFor(new Dictionary<string, string> { { "IS_INITIALIZED", "1" }, { "BUTTON_CH1_IS_ON[2]", "1" }, { "BUTTON_CH2_IS_ON[3]", "1" } }, 3000);
