@@ -187,9 +187,7 @@ namespace TaltaRio.Tests
 
             rig.Host.Start();
 
-            System.DateTime end = System.DateTime.Now.AddSeconds(10);
-            while (!rig.Trace.Contains("TaltaRio[127.0.0.1][Configure.Error.Device Type Not Recognized]") && System.DateTime.Now < end)
-                Thread.Sleep(20);
+            Rig.WaitUntil(() => rig.Trace.Contains("TaltaRio[127.0.0.1][Configure.Error.Device Type Not Recognized]"), 10000);
             Assert.Contains("TaltaRio[127.0.0.1][Configure.Error.Device Type Not Recognized]", rig.Trace);
             Thread.Sleep(500);
             Assert.Empty(rig.Received);

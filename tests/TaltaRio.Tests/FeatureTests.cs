@@ -98,7 +98,7 @@ namespace TaltaRio.Tests
             this.rig.Press("LED_G_TOGGLE", 2);
             this.rig.Host.Analog("LED_R_BRIGHT_SET", 3, 13107);
             this.rig.WaitFor("LED_R_BRIGHT_LEVEL", 3, this.rig.DeviceType == 0 ? 14563 : 13107);
-            Assert.NotEmpty(Rig.Mismatches(this.rig.Mirror(saved), new Dictionary<string, string>(this.rig.Changes.Select(c => c.Split(" = ")).GroupBy(p => p[0]).Select(g => KeyValuePair.Create(g.Key, g.Last()[1])))));
+            Assert.NotEmpty(this.rig.Mismatches(this.rig.Mirror(saved)));
 
             this.rig.Press("PRESET_LOAD");
             this.rig.WaitFor(this.rig.Mirror(saved));

@@ -105,6 +105,11 @@ namespace TaltaRio.Tests
         /// <summary>
         /// Each output of expected that the outputs given show otherwise.
         /// </summary>
+        public IEnumerable<string> Mismatches(Dictionary<string, string> expected)
+        {
+            return Mismatches(expected, this.outputs);
+        }
+
         public static IEnumerable<string> Mismatches(Dictionary<string, string> expected, IDictionary<string, string> outputs)
         {
             return expected.Where(e => Get(outputs, e.Key) != e.Value).Select(e => string.Format("{0} is {1}, not {2}", e.Key, Get(outputs, e.Key), e.Value)).ToList();
@@ -120,10 +125,8 @@ namespace TaltaRio.Tests
         /// </summary>
         public void WaitFor(Dictionary<string, string> expected, int timeout = 10000)
         {
-            DateTime end = DateTime.Now.AddMilliseconds(timeout);
-            while (Mismatches(expected, this.outputs).Any() && DateTime.Now < end)
-                Thread.Sleep(20);
-            Assert.Empty(Mismatches(expected, this.outputs));
+            WaitUntil(() => !this.Mismatches(expected).Any(), timeout);
+            Assert.Empty(this.Mismatches(expected));
         }
 
         public void WaitFor(string name, string value, int timeout = 10000)
@@ -141,10 +144,15 @@ namespace TaltaRio.Tests
         /// </summary>
         public void WaitForCommand(string command, int timeout = 5000)
         {
-            DateTime end = DateTime.Now.AddMilliseconds(timeout);
-            while (!this.Received.Contains(command) && DateTime.Now < end)
-                Thread.Sleep(20);
+            WaitUntil(() => this.Received.Contains(command), timeout);
             Assert.Contains(command, this.Received);
+        }
+
+        public static void WaitUntil(Func<bool> condition, int timeout)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeout);
+            while (!condition() && DateTime.Now < end)
+                Thread.Sleep(20);
         }
 
         /// <summary>
