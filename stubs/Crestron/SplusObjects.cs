@@ -36,11 +36,11 @@ namespace Crestron.Logos.SplusObjects
         public event Action<object> OutputChanged;
         public event Action<string> TraceWritten;
 
-        public string InstanceName { get; private set; }
+        private readonly string instanceName;
 
         protected SplusObject(string instanceName, string referenceId, CrestronStringEncoding encoding)
         {
-            this.InstanceName = instanceName;
+            this.instanceName = instanceName;
         }
 
         public virtual void LogosSplusInitialize() { }
@@ -70,7 +70,7 @@ namespace Crestron.Logos.SplusObjects
 
         protected void ObjectCatchHandler(Exception e)
         {
-            this.Trace("{0}: {1}", this.InstanceName, e);
+            this.Trace("{0}: {1}", this.instanceName, e);
         }
 
         protected void ObjectFinallyHandler(SignalEventArgs args)
