@@ -58,8 +58,9 @@ namespace TaltaRio
 
     public ushort GetState(ColorMap color)
     {
-      // Colour indexes outside 1..count read as 0, and writes to them are ignored.
-      if (color.index < 1 || color.index > list.Count) 
+      // A colour with no map entry (null) or an index outside 1..count reads as 0, and writes to
+      // an index outside 1..count are ignored.
+      if (color == null || color.index < 1 || color.index > list.Count) 
         return 0;
       
       return list[color.index - 1].GetState();
@@ -67,7 +68,7 @@ namespace TaltaRio
 
     public ushort GetBrightness(ColorMap color)
     {
-      if (color.index < 1 || color.index > list.Count)
+      if (color == null || color.index < 1 || color.index > list.Count)
         return 0;
 
       return list[color.index - 1].GetBrightness();

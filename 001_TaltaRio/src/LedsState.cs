@@ -40,8 +40,8 @@ namespace TaltaRio
             return (ushort)list.Count;
         }
         /// <summary>
-        /// The colour index goes through ColorMap.Find, so an unmatched colour reaches LedState as
-        /// null. An LED index out of range returns 0.
+        /// The colour index goes through ColorMap.Find; a colour with no match, like an LED index out
+        /// of range, returns 0.
         /// </summary>
         public ushort GetState(ushort index, ushort color)
         {

@@ -41,6 +41,15 @@ namespace TaltaRio.Tests
             Assert.Equal(65535, list.GetLedBrightness(15, ColorMap.BLUE));
         }
 
+        [Fact]
+        public void LedColourWithNoColourMapEntryReadsAsZero()
+        {
+            LedsState leds = new LedsState(null, 1, 3);
+
+            Assert.Equal(0, leds.GetState(1, 4));
+            Assert.Equal(0, leds.GetBrightness(1, 0));
+        }
+
         [Theory]
         [InlineData(0)]
         [InlineData(-20)]
