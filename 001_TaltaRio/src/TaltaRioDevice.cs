@@ -836,8 +836,10 @@ namespace TaltaRio {
       try {
         if (this.device != null) {
           device.PollButton();
-          // The timer is rearmed only while a device exists, so a null device ends polling.
-          this.RestartPollTimer();
+          // The timer is rearmed only while a device exists and latching is on, so a null device
+          // or latching switched off during a tick ends polling.
+          if (this.latching)
+            this.RestartPollTimer();
         }
       }
       catch (Exception e) {

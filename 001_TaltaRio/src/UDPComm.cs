@@ -244,9 +244,11 @@ namespace TaltaRio
         /// </summary>
         private void ReceiveData(UDPServer sender, int byteReceived)
         {
+            // Reset may replace _lock meanwhile, so the lock entered is the one left.
+            CCriticalSection entered = _lock;
             try 
             {
-                _lock.Enter();
+                entered.Enter();
 
                 // The return still passes through finally, so the lock is released and receiving
                 // is re-armed.
@@ -291,7 +293,7 @@ namespace TaltaRio
             }
             finally
             {
-                _lock.Leave();
+                entered.Leave();
                 // Re-arms the asynchronous receive, including after an exception; without this, no
                 // more data would be read.
                 server.ReceiveDataAsync(ReceiveData);
