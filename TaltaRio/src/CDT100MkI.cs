@@ -16,7 +16,7 @@ namespace TaltaRio
         }
         /// <summary>
         /// Sets the device mode first so that the queries after it are answered in this model's
-        /// format. The mode command goes with 0 and the queries with 1.
+        /// format.
         /// </summary>
         public override void GetInitialized()
         {
@@ -25,13 +25,13 @@ namespace TaltaRio
                 Debug("GetInitialized");
                 if (listener != null)
                 {
-                    listener.ForwardMessage(CommandBuilder.SetMode(ModeMap.CDT100_MKI), 0);
-                    listener.ForwardMessage(CommandBuilder.GetAddress(), 1);
-                    listener.ForwardMessage(CommandBuilder.GetArmC(), 1);
-                    listener.ForwardMessage(CommandBuilder.GetPhantom(), 1);
+                    listener.ForwardMessage(CommandBuilder.SetMode(ModeMap.CDT100_MKI), Constants.PRIORITY_COMMAND);
+                    listener.ForwardMessage(CommandBuilder.GetAddress(), Constants.PRIORITY_QUERY);
+                    listener.ForwardMessage(CommandBuilder.GetArmC(), Constants.PRIORITY_QUERY);
+                    listener.ForwardMessage(CommandBuilder.GetPhantom(), Constants.PRIORITY_QUERY);
                     // Channel 0 asks for every LED at once.
-                    listener.ForwardMessage(CommandBuilder.GetLedCH32State(0), 1);
-                    listener.ForwardMessage(CommandBuilder.GetLedCH32Brightness(0), 1);
+                    listener.ForwardMessage(CommandBuilder.GetLedCH32State(0), Constants.PRIORITY_QUERY);
+                    listener.ForwardMessage(CommandBuilder.GetLedCH32Brightness(0), Constants.PRIORITY_QUERY);
                 }
             }
             catch (Exception e)
@@ -57,7 +57,7 @@ namespace TaltaRio
                 Debug("PollButton");
                 if (listener != null)
                 {
-                    listener.ForwardMessage(CommandBuilder.GetLedCH32State(0), 1);
+                    listener.ForwardMessage(CommandBuilder.GetLedCH32State(0), Constants.PRIORITY_QUERY);
                 }
             }
             catch (Exception e)
@@ -76,10 +76,10 @@ namespace TaltaRio
                 Debug("PollFull");
                 if (listener != null)
                 {
-                    listener.ForwardMessage(CommandBuilder.GetArmC(), 1);
-                    listener.ForwardMessage(CommandBuilder.GetPhantom(), 1);
-                    listener.ForwardMessage(CommandBuilder.GetLedCH32State(0), 1);
-                    listener.ForwardMessage(CommandBuilder.GetLedCH32Brightness(0), 1);
+                    listener.ForwardMessage(CommandBuilder.GetArmC(), Constants.PRIORITY_QUERY);
+                    listener.ForwardMessage(CommandBuilder.GetPhantom(), Constants.PRIORITY_QUERY);
+                    listener.ForwardMessage(CommandBuilder.GetLedCH32State(0), Constants.PRIORITY_QUERY);
+                    listener.ForwardMessage(CommandBuilder.GetLedCH32Brightness(0), Constants.PRIORITY_QUERY);
                 }
             }
             catch (Exception e)
@@ -90,7 +90,7 @@ namespace TaltaRio
         public override void StartAsync(string localIP, int localPort)
         {
             if (listener != null)
-                listener.ForwardMessage(CommandBuilder.StartAsync(localIP, localPort), 0);
+                listener.ForwardMessage(CommandBuilder.StartAsync(localIP, localPort), Constants.PRIORITY_COMMAND);
         }
         public override ushort MapButtonChannel(ushort button)
         {
@@ -106,7 +106,7 @@ namespace TaltaRio
         public override void SetArmC(ushort state)
         {
             if (listener != null)
-                listener.ForwardMessage(CommandBuilder.SetArmC(StateMap.Find(state)), 0);
+                listener.ForwardMessage(CommandBuilder.SetArmC(StateMap.Find(state)), Constants.PRIORITY_COMMAND);
         }
         /// <summary>
         /// Inverts the last reported state. When the state is still unknown it reads as off, so the
@@ -130,7 +130,7 @@ namespace TaltaRio
         public override void SetPhantom(ushort index, ushort state)
         {
             if (listener != null)
-                listener.ForwardMessage(CommandBuilder.SetPhantom(index, StateMap.Find(state)), 0);
+                listener.ForwardMessage(CommandBuilder.SetPhantom(index, StateMap.Find(state)), Constants.PRIORITY_COMMAND);
         }
         public override void TogglePhantom(ushort index)
         {
@@ -150,7 +150,7 @@ namespace TaltaRio
         public override void SetLedState(ushort index, ushort color, ushort state)
         {
             if (listener != null)
-                listener.ForwardMessage(CommandBuilder.SetLedCH32State(index, ColorMap.Find(color), StateMap.Find(state)), 0);
+                listener.ForwardMessage(CommandBuilder.SetLedCH32State(index, ColorMap.Find(color), StateMap.Find(state)), Constants.PRIORITY_COMMAND);
         }
         public override void ToggleLedState(ushort index, ushort color)
         {
@@ -171,17 +171,17 @@ namespace TaltaRio
         public override void SetLedBright(ushort index, ushort color, ushort value)
         {
             if (listener != null)
-                listener.ForwardMessage(CommandBuilder.SetLedCH32Bright(index, ColorMap.Find(color), LevelConverter.ScaleFromCrestronCH32(value)), 0);
+                listener.ForwardMessage(CommandBuilder.SetLedCH32Bright(index, ColorMap.Find(color), LevelConverter.ScaleFromCrestronCH32(value)), Constants.PRIORITY_COMMAND);
         }
         public override void SavePreset()
         {
             if (listener != null)
-                listener.ForwardMessage(CommandBuilder.PresetSave(), 0);
+                listener.ForwardMessage(CommandBuilder.PresetSave(), Constants.PRIORITY_COMMAND);
         }
         public override void LoadPreset()
         {
             if (listener != null)
-                listener.ForwardMessage(CommandBuilder.PresetLoad(), 0);
+                listener.ForwardMessage(CommandBuilder.PresetLoad(), Constants.PRIORITY_COMMAND);
         }
         /// <summary>
         /// The operations from here on have no command on this model and are deliberately empty.

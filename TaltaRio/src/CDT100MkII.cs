@@ -24,12 +24,12 @@ namespace TaltaRio
                 Debug("GetInitialized");
                 if (listener != null)
                 {
-                    listener.ForwardMessage(CommandBuilder.SetMode(ModeMap.CDT100_MKII), 0);
-                    listener.ForwardMessage(CommandBuilder.GetAddress(), 1);
-                    listener.ForwardMessage(CommandBuilder.GetArmC(), 1);
-                    listener.ForwardMessage(CommandBuilder.GetPhantom(), 1);
-                    listener.ForwardMessage(CommandBuilder.GetLedTSState(0), 1);
-                    listener.ForwardMessage(CommandBuilder.GetLedRGBBrightness(0), 1);
+                    listener.ForwardMessage(CommandBuilder.SetMode(ModeMap.CDT100_MKII), Constants.PRIORITY_COMMAND);
+                    listener.ForwardMessage(CommandBuilder.GetAddress(), Constants.PRIORITY_QUERY);
+                    listener.ForwardMessage(CommandBuilder.GetArmC(), Constants.PRIORITY_QUERY);
+                    listener.ForwardMessage(CommandBuilder.GetPhantom(), Constants.PRIORITY_QUERY);
+                    listener.ForwardMessage(CommandBuilder.GetLedTSState(0), Constants.PRIORITY_QUERY);
+                    listener.ForwardMessage(CommandBuilder.GetLedRGBBrightness(0), Constants.PRIORITY_QUERY);
                 }
             }
             catch (Exception e)
@@ -51,7 +51,7 @@ namespace TaltaRio
                 Debug("PollButton");
                 if (listener != null)
                 {
-                    listener.ForwardMessage(CommandBuilder.GetLedTSState(0), 1);
+                    listener.ForwardMessage(CommandBuilder.GetLedTSState(0), Constants.PRIORITY_QUERY);
                 }
             }
             catch (Exception e)
@@ -69,10 +69,10 @@ namespace TaltaRio
                 Debug("PollFull");
                 if (listener != null)
                 {
-                    listener.ForwardMessage(CommandBuilder.GetArmC(), 1);
-                    listener.ForwardMessage(CommandBuilder.GetPhantom(), 1);
-                    listener.ForwardMessage(CommandBuilder.GetLedTSState(0), 1);
-                    listener.ForwardMessage(CommandBuilder.GetLedRGBBrightness(0), 1);
+                    listener.ForwardMessage(CommandBuilder.GetArmC(), Constants.PRIORITY_QUERY);
+                    listener.ForwardMessage(CommandBuilder.GetPhantom(), Constants.PRIORITY_QUERY);
+                    listener.ForwardMessage(CommandBuilder.GetLedTSState(0), Constants.PRIORITY_QUERY);
+                    listener.ForwardMessage(CommandBuilder.GetLedRGBBrightness(0), Constants.PRIORITY_QUERY);
                 }
             }
             catch (Exception e)
@@ -83,7 +83,7 @@ namespace TaltaRio
         public override void StartAsync(string localIP, int localPort)
         {
             if (listener != null)
-                listener.ForwardMessage(CommandBuilder.StartAsync(localIP, localPort), 0);
+                listener.ForwardMessage(CommandBuilder.StartAsync(localIP, localPort), Constants.PRIORITY_COMMAND);
         }
         public override ushort MapButtonChannel(ushort button)
         {
@@ -96,7 +96,7 @@ namespace TaltaRio
         public override void SetArmC(ushort state)
         {
             if (listener != null)
-                listener.ForwardMessage(CommandBuilder.SetArmC(StateMap.Find(state)), 0);
+                listener.ForwardMessage(CommandBuilder.SetArmC(StateMap.Find(state)), Constants.PRIORITY_COMMAND);
         }
         /// <summary>
         /// An unknown arm state reads as off, so the first toggle sends on.
@@ -116,7 +116,7 @@ namespace TaltaRio
         public override void SetPhantom(ushort index, ushort state)
         {
             if (listener != null)
-                listener.ForwardMessage(CommandBuilder.SetPhantom(index, StateMap.Find(state)), 0);
+                listener.ForwardMessage(CommandBuilder.SetPhantom(index, StateMap.Find(state)), Constants.PRIORITY_COMMAND);
         }
         public override void TogglePhantom(ushort index)
         {
@@ -133,7 +133,7 @@ namespace TaltaRio
         public override void SetLedState(ushort index, ushort color, ushort state)
         {
             if (listener != null)
-                listener.ForwardMessage(CommandBuilder.SetLedTSState(index, ColorMap.Find(color), StateMap.Find(state)), 0);
+                listener.ForwardMessage(CommandBuilder.SetLedTSState(index, ColorMap.Find(color), StateMap.Find(state)), Constants.PRIORITY_COMMAND);
         }
         /// <summary>
         /// The current state is read by colour index; an unknown state reads as off.
@@ -177,18 +177,18 @@ namespace TaltaRio
                 else if (led.Equals(ColorMap.BLUE))
                     blue = LevelConverter.ScaleFromCrestronRGB(value);
                 if (listener != null)
-                    listener.ForwardMessage(CommandBuilder.SetLedRGBBright(index, red, green, blue), 0);
+                    listener.ForwardMessage(CommandBuilder.SetLedRGBBright(index, red, green, blue), Constants.PRIORITY_COMMAND);
             }
         }
         public override void SavePreset()
         {
             if (listener != null)
-                listener.ForwardMessage(CommandBuilder.PresetSave(), 0);
+                listener.ForwardMessage(CommandBuilder.PresetSave(), Constants.PRIORITY_COMMAND);
         }
         public override void LoadPreset()
         {
             if (listener != null)
-                listener.ForwardMessage(CommandBuilder.PresetLoad(), 0);
+                listener.ForwardMessage(CommandBuilder.PresetLoad(), Constants.PRIORITY_COMMAND);
         }
         /// <summary>
         /// The operations from here on have no command on this model and are deliberately empty.

@@ -190,9 +190,8 @@ namespace TaltaRio
                 if (match.Success)
                 {
                     UInt16 channel = UInt16.Parse(match.Groups["channel"].Value);
-                    // Each RGB component is rescaled separately with the RGB scale; with SCALE_255
-                    // = 257.00, a device value of 255 would map to 65535 if the converter
-                    // multiplies by it.
+                    // Each RGB component is rescaled separately with the RGB scale, which
+                    // multiplies by SCALE_255, so a device value of 255 maps to 65535.
                     UInt16 red = LevelConverter.ScaleToCrestronRGB(UInt16.Parse(match.Groups["red"].Value));
                     UInt16 green = LevelConverter.ScaleToCrestronRGB(UInt16.Parse(match.Groups["green"].Value));
                     UInt16 blue = LevelConverter.ScaleToCrestronRGB(UInt16.Parse(match.Groups["blue"].Value));

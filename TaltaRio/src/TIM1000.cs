@@ -69,7 +69,7 @@ namespace TaltaRio
 
         // Channel 0 asks for every channel at once.
         if (listener != null)
-          listener.ForwardMessage(CommandBuilder.GetLedTSState(0), 1);
+          listener.ForwardMessage(CommandBuilder.GetLedTSState(0), Constants.PRIORITY_QUERY);
       }
       catch (Exception e)
       {
@@ -85,8 +85,8 @@ namespace TaltaRio
 
         // When the brightness type is unknown, nothing is sent.
         if (listener != null)
-          if (this.brightnessType.Equals(BrightnessMap.STANDARD)) listener.ForwardMessage(CommandBuilder.GetLedRGBBrightness(0), 1);
-          else if (this.brightnessType.Equals(BrightnessMap.DUTY_CYCLE)) listener.ForwardMessage(CommandBuilder.GetLedTSBrightness(0), 1);
+          if (this.brightnessType.Equals(BrightnessMap.STANDARD)) listener.ForwardMessage(CommandBuilder.GetLedRGBBrightness(0), Constants.PRIORITY_QUERY);
+          else if (this.brightnessType.Equals(BrightnessMap.DUTY_CYCLE)) listener.ForwardMessage(CommandBuilder.GetLedTSBrightness(0), Constants.PRIORITY_QUERY);
       }
       catch (Exception e)
       {
@@ -102,16 +102,15 @@ namespace TaltaRio
 
         if (listener != null)
         {
-          // Polls are sent with 1 and set commands with 0 as the ForwardMessage second argument.
-          listener.ForwardMessage(CommandBuilder.GetApt(), 1);
-          listener.ForwardMessage(CommandBuilder.GetTracking(), 1);
-          listener.ForwardMessage(CommandBuilder.GetEQ(EQMap.LOW), 1);
-          listener.ForwardMessage(CommandBuilder.GetEQ(EQMap.MEDIUM), 1);
-          listener.ForwardMessage(CommandBuilder.GetEQ(EQMap.HIGH), 1);
-          listener.ForwardMessage(CommandBuilder.GetNoiseup(), 1);
-          listener.ForwardMessage(CommandBuilder.GetLedTSState(0), 1);
-          if (this.brightnessType.Equals(BrightnessMap.STANDARD)) listener.ForwardMessage(CommandBuilder.GetLedRGBBrightness(0), 1);
-          else if (this.brightnessType.Equals(BrightnessMap.DUTY_CYCLE)) listener.ForwardMessage(CommandBuilder.GetLedTSBrightness(0), 1);
+          listener.ForwardMessage(CommandBuilder.GetApt(), Constants.PRIORITY_QUERY);
+          listener.ForwardMessage(CommandBuilder.GetTracking(), Constants.PRIORITY_QUERY);
+          listener.ForwardMessage(CommandBuilder.GetEQ(EQMap.LOW), Constants.PRIORITY_QUERY);
+          listener.ForwardMessage(CommandBuilder.GetEQ(EQMap.MEDIUM), Constants.PRIORITY_QUERY);
+          listener.ForwardMessage(CommandBuilder.GetEQ(EQMap.HIGH), Constants.PRIORITY_QUERY);
+          listener.ForwardMessage(CommandBuilder.GetNoiseup(), Constants.PRIORITY_QUERY);
+          listener.ForwardMessage(CommandBuilder.GetLedTSState(0), Constants.PRIORITY_QUERY);
+          if (this.brightnessType.Equals(BrightnessMap.STANDARD)) listener.ForwardMessage(CommandBuilder.GetLedRGBBrightness(0), Constants.PRIORITY_QUERY);
+          else if (this.brightnessType.Equals(BrightnessMap.DUTY_CYCLE)) listener.ForwardMessage(CommandBuilder.GetLedTSBrightness(0), Constants.PRIORITY_QUERY);
         }
       }
       catch (Exception e)
@@ -130,7 +129,7 @@ namespace TaltaRio
       if (listener != null)
       {
         // A state change can alter brightness, so the brightness poll is the one restarted here.
-        listener.ForwardMessage(CommandBuilder.SetLedTSState(index, ColorMap.Find(color), StateMap.Find(state)), 0);
+        listener.ForwardMessage(CommandBuilder.SetLedTSState(index, ColorMap.Find(color), StateMap.Find(state)), Constants.PRIORITY_COMMAND);
         RestartRefreshLedBrightTimer();
       }
     }
@@ -176,7 +175,7 @@ namespace TaltaRio
 
             if (listener != null)
             {
-              listener.ForwardMessage(CommandBuilder.SetLedRGBBright(index, redLevel, greenLevel, blueLevel), 0);
+              listener.ForwardMessage(CommandBuilder.SetLedRGBBright(index, redLevel, greenLevel, blueLevel), Constants.PRIORITY_COMMAND);
               // A brightness change can alter the on/off state, so the state poll is the one
               // restarted here.
               RestartRefreshLedStateTimer();
@@ -185,7 +184,7 @@ namespace TaltaRio
         }
         else if (this.brightnessType.Equals(BrightnessMap.DUTY_CYCLE))
         {
-          listener.ForwardMessage(CommandBuilder.SetLedTSBright(index, ColorMap.Find(color), LevelConverter.ScaleFromCrestronCH32(value)), 0);
+          listener.ForwardMessage(CommandBuilder.SetLedTSBright(index, ColorMap.Find(color), LevelConverter.ScaleFromCrestronCH32(value)), Constants.PRIORITY_COMMAND);
           RestartRefreshLedStateTimer();
         }
       }
@@ -194,25 +193,25 @@ namespace TaltaRio
     public override void SetIdentify(ushort state)
     {
       if (listener != null)
-        listener.ForwardMessage(CommandBuilder.SetIdentify(StateMap.Find(state)), 0);
+        listener.ForwardMessage(CommandBuilder.SetIdentify(StateMap.Find(state)), Constants.PRIORITY_COMMAND);
     }
 
     public override void SetFind()
     {
       if (listener != null)
-        listener.ForwardMessage(CommandBuilder.SetFind(), 0);
+        listener.ForwardMessage(CommandBuilder.SetFind(), Constants.PRIORITY_COMMAND);
     }
 
     public override void SetDefaults()
     {
       if (listener != null)
-        listener.ForwardMessage(CommandBuilder.SetDefaults(), 0);
+        listener.ForwardMessage(CommandBuilder.SetDefaults(), Constants.PRIORITY_COMMAND);
     }
 
     public override void SetTracking(ushort state)
     {
       if (listener != null)
-        listener.ForwardMessage(CommandBuilder.SetTracking(StateMap.Find(state)), 0);
+        listener.ForwardMessage(CommandBuilder.SetTracking(StateMap.Find(state)), Constants.PRIORITY_COMMAND);
     }
 
     public override void ToggleTracking()
@@ -228,7 +227,7 @@ namespace TaltaRio
     public override void SetNoiseSup(ushort state)
     {
       if (listener != null)
-        listener.ForwardMessage(CommandBuilder.SetNoiseup(StateMap.Find(state)), 0);
+        listener.ForwardMessage(CommandBuilder.SetNoiseup(StateMap.Find(state)), Constants.PRIORITY_COMMAND);
     }
 
     public override void ToggleNoiseSup()
@@ -244,13 +243,13 @@ namespace TaltaRio
     public override void SetApt(ushort state)
     {
       if (listener != null)
-        listener.ForwardMessage(CommandBuilder.SetApt(AptMap.FindByValue(state)), 0);
+        listener.ForwardMessage(CommandBuilder.SetApt(AptMap.FindByValue(state)), Constants.PRIORITY_COMMAND);
     }
 
     public override void SetEQ(ushort index, ushort value)
     {
       if (listener != null)
-        listener.ForwardMessage(CommandBuilder.SetEQ(EQMap.FindByValue(index), LevelConverter.ScaleFromCrestronEQ(value)), 0);
+        listener.ForwardMessage(CommandBuilder.SetEQ(EQMap.FindByValue(index), LevelConverter.ScaleFromCrestronEQ(value)), Constants.PRIORITY_COMMAND);
     }
 
     public override void StartAsync(string localIP, int localPort)
@@ -316,7 +315,7 @@ namespace TaltaRio
       {
         if (this.refreshLedStateTimer == null)
         {
-          this.refreshLedStateTimer = new CTimer(RefreshLedStateTimerEvent, 1000);
+          this.refreshLedStateTimer = new CTimer(RefreshLedStateTimerEvent, Constants.REFRESH_TIME);
         }
       }
       catch (Exception e)
@@ -380,7 +379,7 @@ namespace TaltaRio
       {
         if (this.refreshLedBrightTimer == null)
         {
-          this.refreshLedBrightTimer = new CTimer(RefreshLedBrightTimerEvent, 1000);
+          this.refreshLedBrightTimer = new CTimer(RefreshLedBrightTimerEvent, Constants.REFRESH_TIME);
         }
       }
       catch (Exception e)

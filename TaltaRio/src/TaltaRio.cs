@@ -114,8 +114,8 @@ namespace TaltaRio
                 {
                     // Queries LED state and then brightness for all channels. IsInitialized
                     // depends on the replies to these queries filling ledsState.
-                    listener.ForwardMessage(CommandBuilder.GetLedTSState(this.channelCount), 1);
-                    listener.ForwardMessage(CommandBuilder.GetLedTSBrightness(channelCount), 1);
+                    listener.ForwardMessage(CommandBuilder.GetLedTSState(this.channelCount), Constants.PRIORITY_QUERY);
+                    listener.ForwardMessage(CommandBuilder.GetLedTSBrightness(channelCount), Constants.PRIORITY_QUERY);
                 }
             }
             catch (Exception ex)
@@ -139,7 +139,7 @@ namespace TaltaRio
         {
             if (this.listener != null)
             {
-                listener.ForwardMessage(CommandBuilder.SetLedTSState(index, ColorMap.Find(color), StateMap.Find(state)), 0);
+                listener.ForwardMessage(CommandBuilder.SetLedTSState(index, ColorMap.Find(color), StateMap.Find(state)), Constants.PRIORITY_COMMAND);
             }
         }
         public override void ToggleLedState(ushort index, ushort color)
@@ -158,7 +158,7 @@ namespace TaltaRio
             {
                 // The 0-65535 level is converted to the device's 10..100 steps before sending,
                 // using the CH32 scale, which always rounds up.
-                listener.ForwardMessage(CommandBuilder.SetLedTSBright(index, ColorMap.Find(color), LevelConverter.ScaleFromCrestronCH32(value)), 0);
+                listener.ForwardMessage(CommandBuilder.SetLedTSBright(index, ColorMap.Find(color), LevelConverter.ScaleFromCrestronCH32(value)), Constants.PRIORITY_COMMAND);
             }
         }
         /// <summary>
@@ -308,36 +308,36 @@ namespace TaltaRio
         // Scale Level to 65535
         public static ushort ScaleToCrestronRGB(ushort levelIn)
         {
-            return (ushort)(levelIn * 257d);
+            return (ushort)(levelIn * Constants.SCALE_255);
         }
         // Scale Level From 65535
         public static ushort ScaleFromCrestronRGB(ushort levelIn)
         {
-            return (ushort)(levelIn / 257d);
+            return (ushort)(levelIn / Constants.SCALE_255);
         }
         // Scale Level to 65535
         public static ushort ScaleToCrestronCH32(ushort levelIn)
         {
             ushort valueTop = (ushort)((levelIn / 10) - 1);
-            ushort levelOut = (ushort)Math.Floor(valueTop * 7281.67);
+            ushort levelOut = (ushort)Math.Floor(valueTop * Constants.SCALE_9);
             return levelOut;
         }
         // Scale Level From 65535
         public static ushort ScaleFromCrestronCH32(ushort levelIn)
         {
-            ushort valueTop = (ushort)Math.Ceiling(levelIn / 7281.67);
+            ushort valueTop = (ushort)Math.Ceiling(levelIn / Constants.SCALE_9);
             ushort levelOut = (ushort)((valueTop + 1) * 10);
             return levelOut;
         }
         public static ushort ScaleToCrestronTSB(ushort levelIn)
         {
             ushort valueTop = (ushort)(levelIn / 10);
-            ushort levelOut = (ushort)Math.Floor(valueTop * 6553.5);
+            ushort levelOut = (ushort)Math.Floor(valueTop * Constants.SCALE_10);
             return levelOut;
         }
         public static ushort ScaleFromCrestronTSB(ushort levelIn)
         {
-            ushort valueTop = (ushort)Math.Ceiling(levelIn / 6553.5);
+            ushort valueTop = (ushort)Math.Ceiling(levelIn / Constants.SCALE_10);
             ushort levelOut = (ushort)(valueTop * 10);
             return levelOut;
         }
@@ -375,148 +375,148 @@ namespace TaltaRio
         // Version
         public static Command DoHeartbeat()
         {
-            return new Command("VERSION");
+            return new Command(Constants.DEV_CMD_VERSION);
         }
         // Mode
         public static Command SetMode(ModeMap mode)
         {
-            return new Command(string.Format("{0} {1}", "SMKMD", mode.value));
+            return new Command(string.Format("{0} {1}", Constants.DEV_CMD_SET_MODE, mode.value));
         }
         // Start Async
         public static Command StartAsync(string localIP, int localPort)
         {
             // Sent as "SASIP <ip>:<port>".
-            return new Command((string.Format("{0} {1}:{2}", "SASIP", localIP, localPort)));
+            return new Command(string.Format("{0} {1}:{2}", Constants.DEV_CMD_ASYNC, localIP, localPort));
         }
         // IP Address
         public static Command GetAddress()
         {
-            return new Command("GAS");
+            return new Command(Constants.DEV_CMD_ADDRESS);
         }
         // Arm Crosstalk
         public static Command GetArmC()
         {
-            return new Command("GARMC");
+            return new Command(Constants.DEV_CMD_GET_ARM_C);
         }
         public static Command SetArmC(StateMap state)
         {
-            return new Command(string.Format("{0} {1}", "SARMC", state.index));
+            return new Command(string.Format("{0} {1}", Constants.DEV_CMD_SET_ARM_C, state.index));
         }
         // Read All Phantom State
         public static Command GetPhantom()
         {
-            return new Command("QUERY");
+            return new Command(Constants.DEV_CMD_GET_PHANTOM);
         }
         // Phantom
         public static Command SetPhantom(ushort channel, StateMap state)
         {
-            return new Command(string.Format("{0} {1} {2}", "PP", channel, state.index));
+            return new Command(string.Format("{0} {1} {2}", Constants.DEV_CMD_SET_PHANTOM, channel, state.index));
         }
         // LED State (Red, Green and Blue)
         public static Command GetLedCH32State(ushort channel)
         {
-            return new Command(string.Format("{0} {1}", "GCH32", channel));
+            return new Command(string.Format("{0} {1}", Constants.DEV_CMD_GET_CH32, channel));
         }
         public static Command GetLedTSState(ushort channel)
         {
-            return new Command(string.Format("{0} {1}", "GTS", channel));
+            return new Command(string.Format("{0} {1}", Constants.DEV_CMD_GET_TS, channel));
         }
         public static Command SetLedCH32State(ushort channel, ColorMap color, StateMap state)
         {
             // Color is sent by its value and state by its index, e.g. "SCH32 <channel>
             // <color>=<state>".
-            return new Command(string.Format("{0} {1} {2}={3}", "SCH32", channel, color.value, state.index));
+            return new Command(string.Format("{0} {1} {2}={3}", Constants.DEV_CMD_SET_CH32, channel, color.value, state.index));
         }
         public static Command SetLedTSState(ushort channel, ColorMap color, StateMap state)
         {
-            return new Command(string.Format("{0} {1} {2}={3}", "STS", channel, color.value, state.index));
+            return new Command(string.Format("{0} {1} {2}={3}", Constants.DEV_CMD_SET_TS, channel, color.value, state.index));
         }
         // LED Brightness (Three distinct color brightness levels)
         public static Command GetLedCH32Brightness(ushort channel)
         {
-            return new Command(string.Format("{0} {1}", "GCH32B", channel));
+            return new Command(string.Format("{0} {1}", Constants.DEV_CMD_GET_CH32_B, channel));
         }
         public static Command GetLedRGBBrightness(ushort channel)
         {
-            return new Command(string.Format("{0} {1}", "GRGB", channel));
+            return new Command(string.Format("{0} {1}", Constants.DEV_CMD_GET_RGB, channel));
         }
         public static Command GetLedTSBrightness(ushort channel)
         {
-            return new Command(string.Format("{0} {1}", "GTSB", channel));
+            return new Command(string.Format("{0} {1}", Constants.DEV_CMD_GET_TSB, channel));
         }
         public static Command SetLedCH32Bright(ushort channel, ColorMap color, ushort level)
         {
-            return new Command(string.Format("{0} {1} {2}={3}", "SCH32B", channel, color.value, level));
+            return new Command(string.Format("{0} {1} {2}={3}", Constants.DEV_CMD_SET_CH32_B, channel, color.value, level));
         }
         public static Command SetLedRGBBright(ushort channel, ushort red, ushort green, ushort blue)
         {
-            return new Command(string.Format("{0} {1} {2} {3} {4}", "SRGB", channel, red, green, blue));
+            return new Command(string.Format("{0} {1} {2} {3} {4}", Constants.DEV_CMD_SET_RGB, channel, red, green, blue));
         }
         public static Command SetLedTSBright(ushort channel, ColorMap color, ushort level)
         {
-            return new Command(string.Format("{0} {1} {2}={3}", "STSB", channel, color.value, level));
+            return new Command(string.Format("{0} {1} {2}={3}", Constants.DEV_CMD_SET_TSB, channel, color.value, level));
         }
         // Presets
         public static Command PresetSave()
         {
             // Always saves slot 0. PresetLoad loads the same slot.
-            return new Command(string.Format("{0} 0", "SAVE"));
+            return new Command(string.Format("{0} 0", Constants.DEV_CMD_PRESET_SAVE));
         }
         public static Command PresetLoad()
         {
-            return new Command(string.Format("{0} 0", "LOAD"));
+            return new Command(string.Format("{0} 0", Constants.DEV_CMD_PRESET_LOAD));
         }
         // Identity
         public static Command SetIdentify(StateMap state)
         {
-            return new Command(string.Format("{0} {1}", "ID", state.index));
+            return new Command(string.Format("{0} {1}", Constants.DEV_CMD_IDENTIFY, state.index));
         }
         public static Command SetFind()
         {
-            return new Command(string.Format("{0}", "FU"));
+            return new Command(Constants.DEV_CMD_FIND);
         }
         public static Command SetDefaults()
         {
-            return new Command(string.Format("{0}", "DEFAULTS"));
+            return new Command(Constants.DEV_CMD_DEFAULTS);
         }
         // Apt
         public static Command GetApt()
         {
             // Get and set share the APT keyword. A trailing index makes it a set. TRACKING and
             // NOISESUP follow the same pattern.
-            return new Command(string.Format("{0}", "APT"));
+            return new Command(Constants.DEV_CMD_APT);
         }
         public static Command SetApt(AptMap apt)
         {
-            return new Command(string.Format("{0} {1}", "APT", apt.index));
+            return new Command(string.Format("{0} {1}", Constants.DEV_CMD_APT, apt.index));
         }
         // Tracking
         public static Command GetTracking()
         {
-            return new Command(string.Format("{0}", "TRACKING"));
+            return new Command(Constants.DEV_CMD_TRACKING);
         }
         public static Command SetTracking(StateMap state)
         {
-            return new Command(string.Format("{0} {1}", "TRACKING", state.index));
+            return new Command(string.Format("{0} {1}", Constants.DEV_CMD_TRACKING, state.index));
         }
         // EQ
         public static Command GetEQ(EQMap eq)
         {
             // Get and set share the EQ keyword. A trailing value makes it a set.
-            return new Command(string.Format("{0} {1}", "EQ", eq.index));
+            return new Command(string.Format("{0} {1}", Constants.DEV_CMD_EQ, eq.index));
         }
         public static Command SetEQ(EQMap eq, short value)
         {
-            return new Command(string.Format("{0} {1} {2}", "EQ", eq.index, value));
+            return new Command(string.Format("{0} {1} {2}", Constants.DEV_CMD_EQ, eq.index, value));
         }
         // Noiseup
         public static Command GetNoiseup()
         {
-            return new Command(string.Format("{0}", "NOISESUP"));
+            return new Command(Constants.DEV_CMD_NOISESUP);
         }
         public static Command SetNoiseup(StateMap state)
         {
-            return new Command(string.Format("{0} {1}", "NOISESUP", state.index));
+            return new Command(string.Format("{0} {1}", Constants.DEV_CMD_NOISESUP, state.index));
         }
     }
 }

@@ -623,9 +623,9 @@ namespace TaltaRio {
     /// <param name="text">Command to be sent.</param>
     public void Passthrough(String text) {
       try {
-        // Passthrough text goes out at priority 0 without the initialized check used by the other
-        // commands.
-        this.SendMessage(new Command(text), 0);
+        // Passthrough text goes out at command priority without the initialized check used by the
+        // other commands.
+        this.SendMessage(new Command(text), Constants.PRIORITY_COMMAND);
       }
       catch (Exception e) {
         this.UpdateDebug(string.Format("Passthrough.Exception.{0}", e.Message));
@@ -776,10 +776,10 @@ namespace TaltaRio {
     /// </summary>
     private void StartPollTimer() {
       try {
-        // The timer fires once after 15000 ms. It is one-shot here and is rearmed by Poll through
+        // The timer fires once after POLL_TIME. It is one-shot here and is rearmed by Poll through
         // RestartPollTimer.
         if (this.pollTimer == null)
-          this.pollTimer = new CTimer(this.PollTimerEvent, 15000);
+          this.pollTimer = new CTimer(this.PollTimerEvent, Constants.POLL_TIME);
       }
       catch (Exception e) {
         this.UpdateDebug(string.Format("StartPollTimer.Exception.{0}", e.Message));
@@ -1439,9 +1439,9 @@ namespace TaltaRio {
       try {
         if (this.comm != null) {
           this.UpdateDebug("SendHeartbeat");                              // Update debug.
-          // Heartbeats go out at priority 0 and are skipped while no communication instance
-          // exists.
-          SendMessage(CommandBuilder.DoHeartbeat(), 0);                   // Send message.
+          // Heartbeats go out at command priority and are skipped while no communication
+          // instance exists.
+          SendMessage(CommandBuilder.DoHeartbeat(), Constants.PRIORITY_COMMAND);                   // Send message.
         }
       }
       catch (Exception e) {

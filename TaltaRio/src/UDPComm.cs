@@ -42,9 +42,8 @@ namespace TaltaRio
                 this.remoteIP = remoteIP;
                 this.remotePort = remotePort;
                 this.localPort = localPort;
-                // 2056 is the receive buffer size. If this throws, server stays null and Start
-                // does nothing.
-                this.server = new UDPServer(this.remoteIP, this.localPort, 2056, this.remotePort);
+                // If this throws, server stays null and Start does nothing.
+                this.server = new UDPServer(this.remoteIP, this.localPort, Constants.MAX_BUFFER, this.remotePort);
             }
             catch (Exception e)
             {
@@ -128,8 +127,7 @@ namespace TaltaRio
                     // this one is answered or times out.
                     queueLocked = true;
                     RestartResponseTimer();
-                    // Each command ends with a carriage return.
-                    byte[] msg = StringUtil.toByteArray(message.GetData() + "\r");
+                    byte[] msg = StringUtil.toByteArray(message.GetData() + Constants.DEV_CMD_DELIM);
 
                     server.SendData(msg, msg.Length);
 
@@ -224,8 +222,7 @@ namespace TaltaRio
                 buffer = new ByteBuffer();
                 _lock = new CCriticalSection();
 
-                // Two priority levels.
-                queue = new PriorityQueue<Command>(2);
+                queue = new PriorityQueue<Command>(Constants.PRIORITY_LEVELS);
                 queueLocked = false;
 
                 failedCount = 0;
@@ -307,7 +304,7 @@ namespace TaltaRio
                 // Does nothing if a timer already exists, so the running interval is kept; use
                 // Restart to change it.
                 if (heartbeatTimer == null)
-                    heartbeatTimer = new CTimer(HeartbeatTimerEvent, 30000);
+                    heartbeatTimer = new CTimer(HeartbeatTimerEvent, Constants.HEARTBEAT_TIME);
             }
             catch (Exception e)
             {
@@ -395,7 +392,7 @@ namespace TaltaRio
             try
             {
                 if (responseTimer == null)
-                    responseTimer = new CTimer(this.ResponseTimerEvent, 5000);
+                    responseTimer = new CTimer(this.ResponseTimerEvent, Constants.RESPONSE_TIME);
             }
             catch (Exception e)
             {
@@ -447,7 +444,7 @@ namespace TaltaRio
                     // The third timeout in a row reports communication lost. The queue stays
                     // locked and no heartbeat is rescheduled here, so sending stops until Restart.
                     // Earlier timeouts skip the pending command and go on.
-                    if (failedCount == 3)
+                    if (failedCount == Constants.MAX_FAILED_RESPONSES)
                     {
                         listener.CommunicationLost();
                     }
