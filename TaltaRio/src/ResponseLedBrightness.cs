@@ -48,9 +48,9 @@ namespace TaltaRio
         public static ResponseLedBrightness ParseGTSBResponse(ByteBuffer data, Match match, ushort channel)
         {
             List<ushort> list = new List<ushort>();
-            list.Add(LevelConverter.ScaleToCrestronTSB((ushort.Parse(match.Groups["red"].Value))));
-            list.Add(LevelConverter.ScaleToCrestronTSB((ushort.Parse(match.Groups["green"].Value))));
-            list.Add(LevelConverter.ScaleToCrestronTSB((ushort.Parse(match.Groups["blue"].Value))));
+            list.Add(LevelConverter.ScaleToCrestronTSB(ushort.Parse(match.Groups["red"].Value)));
+            list.Add(LevelConverter.ScaleToCrestronTSB(ushort.Parse(match.Groups["green"].Value)));
+            list.Add(LevelConverter.ScaleToCrestronTSB(ushort.Parse(match.Groups["blue"].Value)));
             return new ResponseLedBrightness(data, channel, list);
         }
     }

@@ -371,9 +371,9 @@ namespace TaltaRio
         /// </summary>
         public bool IsInitialized()
         {
-            foreach (ButtonSwitchState obj in list)
+            foreach (ButtonSwitchState switchState in list)
             {
-                if (!obj.IsInitialized())
+                if (!switchState.IsInitialized())
                 {
                     return false;
                 }

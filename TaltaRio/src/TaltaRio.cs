@@ -21,9 +21,9 @@ namespace TaltaRio
         /// Index is 1-based. Index 0 or any index past the list yields 0 here, and false in the two
         /// getters below, rather than throwing.
         /// </summary>
-        public ushort GetButtonSwitchCount(ushort index) { if (index > 0 && index <= this.buttonList.Count) return ((ResponseButtonState)this.buttonList[index - 1]).GetSwitchCount(); else return 0; }
-        public bool GetLedState(ushort index, ColorMap color) { if (index > 0 && index <= this.ledList.Count) return ((ResponseLedState)this.ledList[index - 1]).GetState(color); else return false; }
-        public bool GetButtonState(ushort index, ushort sw) { if (index > 0 && index <= this.buttonList.Count) return ((ResponseButtonState)this.buttonList[index - 1]).GetState(sw); else return false; }
+        public ushort GetButtonSwitchCount(ushort index) { if (index > 0 && index <= this.buttonList.Count) return this.buttonList[index - 1].GetSwitchCount(); else return 0; }
+        public bool GetLedState(ushort index, ColorMap color) { if (index > 0 && index <= this.ledList.Count) return this.ledList[index - 1].GetState(color); else return false; }
+        public bool GetButtonState(ushort index, ushort sw) { if (index > 0 && index <= this.buttonList.Count) return this.buttonList[index - 1].GetState(sw); else return false; }
 
         /// <summary>
         /// Builds one LED and one button entry per channel, from regex groups named red{n},
@@ -37,16 +37,15 @@ namespace TaltaRio
             List<ResponseButtonState> buttonList = new List<ResponseButtonState>();
             for (ushort index = 1; index <= channelCount; index++)
             {
-                List<StateMap> red = new List<StateMap>();
+                List<StateMap> colors = new List<StateMap>();
                 List<StateMap> button = new List<StateMap>();
-                // The list named red holds all three colors of the channel, not just red.
-                red.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("red{0}", index)].Value)));
-                red.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("green{0}", index)].Value)));
-                red.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("blue{0}", index)].Value)));
+                colors.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("red{0}", index)].Value)));
+                colors.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("green{0}", index)].Value)));
+                colors.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("blue{0}", index)].Value)));
                 button.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("button{0}sw1", index)].Value)));
                 button.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("button{0}sw2", index)].Value)));
                 button.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("button{0}sw3", index)].Value)));
-                ledList.Add(new ResponseLedState(data, red));
+                ledList.Add(new ResponseLedState(data, colors));
                 buttonList.Add(new ResponseButtonState(data, button));
             }
             return new ResponseLedAndButtonStateList(data, ledList, buttonList);
@@ -61,13 +60,13 @@ namespace TaltaRio
             List<ResponseButtonState> buttonList = new List<ResponseButtonState>();
             for (ushort index = 1; index <= channelCount; index++)
             {
-                List<StateMap> red = new List<StateMap>();
+                List<StateMap> colors = new List<StateMap>();
                 List<StateMap> button = new List<StateMap>();
-                red.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("red{0}", index)].Value)));
-                red.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("green{0}", index)].Value)));
-                red.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("blue{0}", index)].Value)));
+                colors.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("red{0}", index)].Value)));
+                colors.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("green{0}", index)].Value)));
+                colors.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("blue{0}", index)].Value)));
                 button.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("button{0}", index)].Value)));
-                ledList.Add(new ResponseLedState(data, red));
+                ledList.Add(new ResponseLedState(data, colors));
                 buttonList.Add(new ResponseButtonState(data, button));
             }
             return new ResponseLedAndButtonStateList(data, ledList, buttonList);
@@ -82,12 +81,12 @@ namespace TaltaRio
             List<ResponseButtonState> buttonList = new List<ResponseButtonState>();
             for (ushort index = 1; index <= channelCount; index++)
             {
-                List<StateMap> red = new List<StateMap>();
+                List<StateMap> colors = new List<StateMap>();
                 List<StateMap> button = new List<StateMap>();
-                red.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("red{0}", index)].Value)));
-                red.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("green{0}", index)].Value)));
+                colors.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("red{0}", index)].Value)));
+                colors.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("green{0}", index)].Value)));
                 button.Add(StateMap.Find(ushort.Parse(match.Groups[string.Format("button{0}", index)].Value)));
-                ledList.Add(new ResponseLedState(data, red));
+                ledList.Add(new ResponseLedState(data, colors));
                 buttonList.Add(new ResponseButtonState(data, button));
             }
             return new ResponseLedAndButtonStateList(data, ledList, buttonList);
@@ -227,9 +226,9 @@ namespace TaltaRio
         /// Phantom channels are 1-based. An out-of-range index reads as 0, and set or toggle on
         /// such an index is ignored.
         /// </summary>
-        public ushort GetState(ushort index) { if (index > 0 && index <= this.list.Count) return ((PhantomState)this.list[index - 1]).GetState(); else return 0; }
-        public void SetState(ushort sw, bool state) { if (sw > 0 && sw <= this.list.Count) ((PhantomState)this.list[sw - 1]).SetState(state); }
-        public void ToggleState(ushort sw) { if (sw > 0 && sw <= this.list.Count) ((PhantomState)this.list[sw - 1]).ToggleState(); }
+        public ushort GetState(ushort index) { if (index > 0 && index <= this.list.Count) return this.list[index - 1].GetState(); else return 0; }
+        public void SetState(ushort index, bool state) { if (index > 0 && index <= this.list.Count) this.list[index - 1].SetState(state); }
+        public void ToggleState(ushort index) { if (index > 0 && index <= this.list.Count) this.list[index - 1].ToggleState(); }
         /// <summary>
         /// True only when every channel has reported. An empty list counts as initialized.
         /// </summary>
@@ -359,7 +358,7 @@ namespace TaltaRio
             // The short cast truncates toward zero. For example, 50411/2520.58 = 19.99998, and
             // adding -20 gives -0.00002 -> 0, so a round trip through ScaleToCrestronEQ keeps 0
             // dB. Likewise 0 -> -20 and 65535 -> 6.
-            short levelOut = (short)((double)levelIn / scale + valMin);
+            short levelOut = (short)(levelIn / scale + valMin);
             return levelOut;
         }
     }
@@ -509,12 +508,12 @@ namespace TaltaRio
         {
             return new Command(string.Format("{0} {1} {2}", Constants.DEV_CMD_EQ, eq.index, value));
         }
-        // Noiseup
-        public static Command GetNoiseup()
+        // NoiseSup
+        public static Command GetNoiseSup()
         {
             return new Command(Constants.DEV_CMD_NOISESUP);
         }
-        public static Command SetNoiseup(StateMap state)
+        public static Command SetNoiseSup(StateMap state)
         {
             return new Command(string.Format("{0} {1}", Constants.DEV_CMD_NOISESUP, state.index));
         }
