@@ -189,15 +189,11 @@ namespace TaltaRio
     }
 }
 
-
-
 namespace TaltaRio
 {
     using CCI_Library;
     using System;
     using System.Collections.Generic;
-
-
 
     using Crestron.SimplSharp;
 
@@ -241,8 +237,7 @@ namespace TaltaRio
             return true;
         }
     }
-}                
-
+}
 
 namespace TaltaRio
 {
@@ -257,7 +252,7 @@ namespace TaltaRio
         public ResponseAddress(ByteBuffer data, string address) : base(data) { this.address = address; }
         public string GetAddress() { return this.address; }
     }
-}    
+}
 
 namespace TaltaRio
 {
@@ -279,23 +274,7 @@ namespace TaltaRio
         public bool GetButtonState(ushort sw) { return button.GetState(sw); }
     }
 
-}    
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
-
+}
 
 namespace TaltaRio
 {
@@ -520,16 +499,10 @@ namespace TaltaRio
     }
 }
 
-
-
-
-
 namespace TaltaRio
 {
     using CCI_Library;
     using System;
-
-
 
     public class ResponseLedColorBrightnessGroup : Response
     {
@@ -549,14 +522,12 @@ namespace TaltaRio
         public ushort GetGreen() { return this.green; }
         public ushort GetBlue() { return this.blue; }
     }
-}    
+}
 
 namespace TaltaRio
 {
     using CCI_Library;
     using System;
-
-
 
     public class ResponseApt : Response
     {
